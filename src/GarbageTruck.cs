@@ -38,6 +38,7 @@ public class GarbageTruck : MonoBehaviour {
             trashTarget = target;
             targetPos = targetPositionM;
             actionTypes = ActionType.entering;
+            agent.isStopped = false;
             agent.SetDestination(entryPositions[0].position);
             doingTrashTakeout = true;
         }
@@ -74,7 +75,7 @@ public class GarbageTruck : MonoBehaviour {
 						dumpingTrashPosition = false;
 					}
 				} else {//Exiting
-					if (curPt < exitPositions.Length) {
+					if (curPt < exitPositions.Length - 1) {
 						curPt++;
 						agent.SetDestination (exitPositions [curPt].position);
 					} else if (curPt == 7) { //Finished Exit
