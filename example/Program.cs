@@ -25,13 +25,12 @@ while (town.tutorial.currentTutorialStage < 36)
 FrameLoop.Run(9);
 Print("Tutorial", "stage " + town.tutorial.currentTutorialStage + ", still in tutorial " + FestivalManager.isInGameTutorial
     + ", tutorial shown " + town.tutorial.gameObject.activeSelf + ", save file " + File.ReadAllText(SaveManager.SavePath));
-Print("Buying stages", town.boughtStages[0].stageName + " bought and shown " + town.boughtStages[0].gameObject.activeSelf
-    + ", cash left $" + PlayerManager.mCurrentCash + ", timeline tab shown " + town.timeline.timelineTabs[0].activeSelf);
 Town.Click(town.upgrades.stageButtons[1]);
+int cashLeft = PlayerManager.mCurrentCash;
 PlayerManager.mCurrentCash = 100;
 Town.Click(town.upgrades.stageButtons[2]);
-Print("Buying stages", town.boughtStages[1].stageName + " bought, cash left $" + PlayerManager.mCurrentCash
-    + "; a second purchase without the cash shows the message " + town.upgrades.notEnoughMoney.activeSelf);
+Print("Buying stages", town.boughtStages[0].stageName + " (in the tutorial) and " + town.boughtStages[1].stageName + " bought, cash left $" + cashLeft
+    + ", timeline tabs shown " + town.timeline.timelineTabs.Count(t => t.activeSelf) + "; with $100 the not-enough-money message shows " + town.upgrades.notEnoughMoney.activeSelf);
 Print("Talent booking", string.Join(", ", town.pendulum.eventTimeStrings.Select((s, i) => (12 + i) + ":00 " + (s == "" ? "-" : s))));
 
 // Prices and the info panels of a vendor, a tent and the facilities.
@@ -41,8 +40,7 @@ Town.Click(town.priceDown);
 town.vendor.MoneyMade = 240;
 town.tileInfo.foodMan.currentFoodsBought[1] = 35;
 FrameLoop.Step(0.1f);
-Print("Price editing", town.vendor.title + " price $" + town.vendor.foodPrice + " (editor shows " + town.priceEditor.itemCostText.text + ")");
-Print("Info panels", town.tileInfo.titleNameUI.text + ": " + town.tileInfo.moneyMadeVendUI.text + ", " + town.tileInfo.inventoryVendUI.text);
+string vendorPanel = town.tileInfo.titleNameUI.text + ": " + town.tileInfo.moneyMadeVendUI.text + ", " + town.tileInfo.inventoryVendUI.text;
 Town.Click(town.tentTile);
 Town.Click(town.priceDown);
 town.atm.amtUsed = 12;
@@ -50,9 +48,8 @@ town.toilet.AmtUsed = 31;
 Town.Click(town.atmTile);
 Town.Click(town.portoTile);
 FrameLoop.Step(0.1f);
-Print("Price editing", town.tent.title + " price $" + town.tent.autographPrice);
-Print("Info panels", "title " + town.tileInfo.titleNameUI.text + "; ATM " + town.atmInfo.amtUsedText.text
-    + "; toilet " + town.portoInfo.amtUsedText.text);
+Print("Price editing", town.vendor.title + " $" + town.vendor.foodPrice + ", " + town.tent.title + " $" + town.tent.autographPrice);
+Print("Info panels", vendorPanel + "; ATM " + town.atmInfo.amtUsedText.text + "; toilet " + town.portoInfo.amtUsedText.text);
 
 // Menus and tabs.
 Town.Click(town.tutorial.bottomButtons[0]);
@@ -86,34 +83,37 @@ Print("Traffic", "car parked at spot " + spot + ", " + Vector3.Distance(town.car
     + ", kinematic " + town.car.GetComponent<Rigidbody>().isKinematic + ", script on " + town.car.enabled);
 
 // Two garbage runs.
+string runs = "";
 for (int run = 1; run <= 2; run++)
 {
     town.dumpster.wasteAmount = 80;
     town.truck.TakeOutTrash(town.dumpster, town.dumpster.transform.position);
     FrameLoop.Run(40);
-    Print("Garbage truck", "run " + run + ": dumpster waste " + town.dumpster.wasteAmount + ", truck back at depot "
-        + (Vector3.Distance(town.truck.transform.position, town.truck.startTransform.position) == 0));
+    runs += " run " + run + ": dumpster waste " + town.dumpster.wasteAmount + ", truck back at depot "
+        + (Vector3.Distance(town.truck.transform.position, town.truck.startTransform.position) == 0) + ";";
 }
+Print("Garbage truck", runs.Trim());
 
-// The day-night clock: the pendulum stage plays its booked bands until it wears out.
+// The day-night clock: the pendulum stage plays its booked bands until it wears out, then is repaired.
 NPCManager.currentMaintNPC.Add(town.worker);
 while (DayNightCycle.currentHourActual != 12)
     FrameLoop.Step(0.1f);
+string schedule = "";
 for (int hour = 12; hour <= 18; hour++)
 {
     if (hour == 17)
     {
-        Print("Stage wear", town.pendulum.stageName + " health " + town.pendulum.mStageHealth + ", repair marker "
-            + town.pendulum.stageRepairMarker.activeSelf + ", alert \"" + town.alertText.text + "\", awards " + string.Join(" ", AwardManager.earnedAwards));
+        string broken = town.pendulum.stageName + " broke: health " + town.pendulum.mStageHealth + ", repair marker "
+            + town.pendulum.stageRepairMarker.activeSelf + ", alert \"" + town.alertText.text + "\", awards " + string.Join(" ", AwardManager.earnedAwards);
         Town.Click(town.repairButton);
-        Print("Stage repair", "health " + town.pendulum.mStageHealth + ", marker " + town.pendulum.stageRepairMarker.activeSelf
-            + ", alert shown " + town.alertPopup.activeSelf + ", worker heading to " + town.worker.agent.destination.x);
+        Print("Stage wear and repair", broken + "; repaired: health " + town.pendulum.mStageHealth + ", marker " + town.pendulum.stageRepairMarker.activeSelf
+            + ", alert shown " + town.alertPopup.activeSelf + ", worker heading to x " + town.worker.agent.destination.x);
     }
-    Print("Stage schedule", hour + ":00 band " + (town.pendulum.bandObject.activeSelf ? town.pendulum.eventTimeStrings[hour - 12] : "off")
-        + ", music " + (town.pendulum.audSrc.isPlaying ? town.pendulum.audSrc.clip.name : "off")
-        + ", visitors at the show " + town.visitors.Count(v => v.atEvent));
+    schedule += " " + hour + ":00 " + (town.pendulum.bandObject.activeSelf ? town.pendulum.eventTimeStrings[hour - 12] : "off")
+        + " (music " + (town.pendulum.audSrc.isPlaying ? town.pendulum.audSrc.clip.name : "off") + ", visitors at the show " + town.visitors.Count(v => v.atEvent) + ");";
     FrameLoop.Run(30);
 }
+Print("Stage schedule", schedule.Trim());
 
 // Weather: rain spreads the mud overlays one at a time, clear weather takes them away.
 string spread = "";
