@@ -60,13 +60,12 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = new Vector3(1, 1, 1);
 
         // Slab test of the ray against the box around the transform.
         internal override bool Cross(Ray ray, out float distance)
         {
-            Vector3 c = transform.position + center;
+            Vector3 c = transform.position;
             float[] o = { ray.origin.x, ray.origin.y, ray.origin.z };
             float[] d = { ray.direction.x, ray.direction.y, ray.direction.z };
             float[] min = { c.x - size.x / 2, c.y - size.y / 2, c.z - size.z / 2 };
