@@ -6,7 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public class AwardManager : MonoBehaviour
 {
-    public static bool gaveFinishedFirstFestivalAward;
     public static List<string> earnedAwards = new List<string>();
 
     public static void GiveAward(string award)

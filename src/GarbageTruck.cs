@@ -69,8 +69,8 @@ public class GarbageTruck : MonoBehaviour {
 					} else {
 						//Dump Trash
 						trashTarget.EmptyWaste ();
-						// Resets the index so the exit route starts over from its beginning.
-						curPt = 0;
+						// Set one before the exit route, so the next increment starts it at its beginning.
+						curPt = -1;
 						actionTypes = ActionType.exiting;
 						dumpingTrashPosition = false;
 					}
@@ -84,8 +84,8 @@ public class GarbageTruck : MonoBehaviour {
 						if (beingCalled) {
 							SetBeingCalled ();
 						}
-						// The truck is placed back at its depot directly, not driven there.
-						transform.position = startTransform.position;
+						// The truck is warped back to its depot directly, not driven there.
+						agent.Warp(startTransform.position);
 						transform.rotation = startTransform.rotation;
 						doingTrashTakeout = false;
 

@@ -146,7 +146,7 @@ public class StageInformation : MonoBehaviour
                     // Clamped so repair logic and displays never see a negative health.
                     mStageHealth = 0;
 
-                    if (!AwardManager.gaveFinishedFirstFestivalAward)
+                    if (!AwardManager.earnedAwards.Contains("FirstStageBreakdown"))
                     {
                         AwardManager.GiveAward("FirstStageBreakdown");
                     }

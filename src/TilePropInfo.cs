@@ -24,8 +24,7 @@ public class TilePropInfo : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A vendor takes priority; set properties stay until replaced, so a tent set after a
-        // vendor never shows.
+        // Setting a tent clears the vendor, which would otherwise take priority.
         if (vendProps)
         {
             moneyMadeVendUI.text = "Money Made: $" + vendProps.MoneyMade.ToString();
@@ -57,6 +56,7 @@ public class TilePropInfo : MonoBehaviour
     public void SetAutoProperties(AutographTent tent)
     {
         autoProps = tent;//assign now, can lose if program messes up
+        vendProps = null;
 
         //assign things
         titleNameUI.text = autoProps.title;

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: a navigation agent that moves straight toward its destination (no
-// path-finding), holding only what the game's scripts use.
+// path-finding), holding only what the game's scripts use. Like Unity's, an enabled agent keeps its
+// own position and writes it to the transform each frame, so it is moved with Warp.
 namespace UnityEngine.AI
 {
     public class NavMeshAgent : Behaviour
@@ -10,6 +11,8 @@ namespace UnityEngine.AI
         public float stoppingDistance;
         public Vector3 destination { get; private set; }
         bool hasDestination;
+        Vector3 position;
+        bool placed;
 
         public float remainingDistance
         {
@@ -23,11 +26,26 @@ namespace UnityEngine.AI
             return true;
         }
 
-        // Called by the frame loop each frame.
+        public bool Warp(Vector3 newPosition)
+        {
+            transform.position = position = newPosition;
+            placed = true;
+            return true;
+        }
+
+        // Called by the frame loop each frame; an agent turned on takes the transform's position.
         internal void Move(float deltaTime)
         {
-            if (enabled && !isStopped && hasDestination)
-                transform.position = Vector3.MoveTowards(transform.position, destination, speed * deltaTime);
+            if (!enabled)
+            {
+                placed = false;
+                return;
+            }
+            if (!placed)
+                Warp(transform.position);
+            if (!isStopped && hasDestination)
+                position = Vector3.MoveTowards(position, destination, speed * deltaTime);
+            transform.position = position;
         }
     }
 }

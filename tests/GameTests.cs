@@ -116,6 +116,11 @@ public class GameTests
         Assert.Equal("Burger Stand", town.tileInfo.titleNameUI.text);
         Assert.Equal("Money Made: $240", town.tileInfo.moneyMadeVendUI.text);
         Assert.Equal("Inventory: 35", town.tileInfo.inventoryVendUI.text);
+
+        town.tent.MoneyMade = 120;
+        Town.Click(town.tentTile);
+        FrameLoop.Step(0.1f);
+        Assert.Equal("Money Made: $120", town.tileInfo.moneyMadeUI.text);
     }
 
     [Fact]
