@@ -33,14 +33,11 @@ namespace UnityEngine.AI
             return true;
         }
 
-        // Called by the frame loop each frame; an agent turned on takes the transform's position.
+        // Called by the frame loop each frame; an agent first takes the transform's position.
         internal void Move(float deltaTime)
         {
             if (!enabled)
-            {
-                placed = false;
                 return;
-            }
             if (!placed)
                 Warp(transform.position);
             if (!isStopped && hasDestination)
