@@ -30,7 +30,7 @@ public class SimpleTraffic : MonoBehaviour
     public Transform[] parkingLotSpots;
     public Transform[] parkingLotGoToSpots;
 
-    int GoToInt = 0;
+    int spotIndex = 0;
     Transform goToSpot;
     bool foundSpot;
     bool isParked;
@@ -56,7 +56,7 @@ public class SimpleTraffic : MonoBehaviour
         return Quaternion.Euler(euler.x, newLerpValue, euler.z);
     }
 
-    Vector3 CuW;
+    Vector3 targetPosition;
     public void SetGoToPark()
     {
         goToPark = true;
@@ -73,13 +73,13 @@ public class SimpleTraffic : MonoBehaviour
             {
                 target = pts[curPt];
             }
-            CuW = target.position;
-            transform.LookAt(new Vector3(CuW.x, transform.position.y, CuW.z));
+            targetPosition = target.position;
+            transform.LookAt(new Vector3(targetPosition.x, transform.position.y, targetPosition.z));
 
             ///Move towards the target
             transform.position = Vector3.MoveTowards(transform.position, new Vector3(target.position.x, transform.position.y, target.position.z), speed * Time.deltaTime);
 
-            float calcDis = Vector3.Distance(transform.position, CuW);
+            float calcDis = Vector3.Distance(transform.position, targetPosition);
 
             if (parkingClose)
             {
@@ -175,42 +175,42 @@ public class SimpleTraffic : MonoBehaviour
 
         if (!foundSpot)
         {
-            // Keeps the last free spot found; if none are free, GoToInt stays 0 and spot 0 is
+            // Keeps the last free spot found; if none are free, spotIndex stays 0 and spot 0 is
             // taken again.
             for (int i = 0; i < parkLotScript.spotsTaken.Length; i++)
             {
                 if (!parkLotScript.spotsTaken[i])
                 {
                     //go to this spot
-                    GoToInt = i;
+                    spotIndex = i;
                 }
             }
-            parkLotScript.SetSpotTaken(GoToInt);
+            parkLotScript.SetSpotTaken(spotIndex);
 
 
-            goToSpot = parkingLotGoToSpots[GoToInt];
+            goToSpot = parkingLotGoToSpots[spotIndex];
 
             agent.SetDestination(goToSpot.position);
 
-            target = parkingLotGoToSpots[GoToInt];
+            target = parkingLotGoToSpots[spotIndex];
 
             foundSpot = true;
         }
         else
         {
             float calDis = Vector3.Distance(transform.position, agent.destination);
-            if (calDis < 2f && target == parkingLotGoToSpots[GoToInt])
+            if (calDis < 2f && target == parkingLotGoToSpots[spotIndex])
             {
 
                 // Braking and a short stopping distance are set only for the last leg so the car
                 // settles on the spot.
                 agent.autoBraking = true;
                 agent.stoppingDistance = .5f;
-                agent.SetDestination(parkingLotSpots[GoToInt].position);
+                agent.SetDestination(parkingLotSpots[spotIndex].position);
 
-                target = parkingLotSpots[GoToInt];
+                target = parkingLotSpots[spotIndex];
             }
-            else if (calDis < 2f && target == parkingLotSpots[GoToInt])
+            else if (calDis < 2f && target == parkingLotSpots[spotIndex])
             {
                 agent.isStopped = true;
                 isParked = true;
