@@ -12,19 +12,19 @@ public class FadeOut2 : MonoBehaviour
     public bool fade;
     public Color m_Color2;
 
-    Color mColor;
+    Color startColor;
     // Use this for initialization
     void Start()
     {
         m_Image = GetComponent<Image>();
         // Keeps the starting color so StartFade can replay the fade from full alpha.
-        mColor = m_Color2;
+        startColor = m_Color2;
         StartFade();
     }
 
     public void StartFade()
     {
-        m_Color2 = mColor;
+        m_Color2 = startColor;
         m_Image.enabled = true;
         fade = true;
     }
