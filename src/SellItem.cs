@@ -6,5 +6,5 @@ using UnityEngine.UI;
 /// </summary>
 public class SellItem : MonoBehaviour
 {
-    public UnityEngine.UI.Text description;
+    public Text description;
 }

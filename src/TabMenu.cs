@@ -15,8 +15,8 @@ public class TabMenu : MonoBehaviour
 
     public GameObject[] tabItems;
     public bool overrideSelected;//override selected the first tab
-    public UnityEngine.Sprite selSprite;
-    public UnityEngine.Sprite regSprite;
+    public Sprite selSprite;
+    public Sprite regSprite;
 
     public Text[] tabTexts;
     public Color tabOnCol;
